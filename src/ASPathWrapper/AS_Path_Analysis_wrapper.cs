@@ -1,0 +1,146 @@
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+using LEDAWrapper;
+
+namespace ASPathWrapper {
+    public class ASNodeInfo {
+    }
+
+    public class ASEdgeInfo {
+    }
+
+    public class ASGraphInfo {
+    }
+
+    /// <summary>
+    /// A graph that keeps one managed info object per node and per edge, plus one for the whole
+    /// graph. Only nodes and edges created through this class's own new_node and new_edge get an
+    /// entry.
+    /// </summary>
+    public class ASGraph : graph {
+        /// <summary>
+        /// Keyed by the node struct, so a lookup matches on the wrapped native pointer. A fresh
+        /// node built from the same pointer finds the same entry.
+        /// </summary>
+        internal Dictionary<node, ASNodeInfo> nodeInfoMap = new Dictionary<node, ASNodeInfo>();
+        internal Dictionary<edge, ASEdgeInfo> edgeInfoMap = new Dictionary<edge, ASEdgeInfo>();
+        internal ASGraphInfo graphInfo = new ASGraphInfo();
+
+        public ASGraph() {
+        }
+
+        private void ReleaseManaged() {
+        }
+
+        /// <summary>
+        /// Hides the base new_node rather than overriding it. A call made through a graph-typed
+        /// reference reaches the base method and leaves no entry in the map.
+        /// </summary>
+        public new node new_node(ASNodeInfo _nodeInfo) {
+            node retval1, retval2;
+            unsafe {
+                leda.node_struct* retval0 = Module1.WrapperNewNode(g);
+                retval1 = new node(retval0);
+            }
+            // The indexer overwrites any entry already stored under this key instead of throwing
+            // on a duplicate.
+            nodeInfoMap[retval1] = _nodeInfo;
+            retval2 = retval1;
+            return retval2;
+        }
+
+        public new edge new_edge(node _from, node _to, ASEdgeInfo _edgeInfo) {
+            edge retval1, retval2;
+            unsafe {
+                // Both endpoints must be nodes of this graph. The edge's info is stored only after
+                // the native call returns, so a failed native call leaves the map unchanged.
+                leda.edge_struct* retval0 = Module1.WrapperNewEdge(g, _from.nativeNode, _to.nativeNode);
+                retval1 = new edge(retval0);
+            }
+            edgeInfoMap[retval1] = _edgeInfo;
+            retval2 = retval1;
+            return retval2;
+        }
+
+        /// <summary>
+        /// Throws KeyNotFoundException for a node that was not created through this class's
+        /// new_node, including a nil node.
+        /// </summary>
+        public ASNodeInfo get_node_info(node _node) {
+            ASNodeInfo retval1 = nodeInfoMap[_node];
+            return retval1;
+        }
+
+        /// <summary>
+        /// For callers that hold a raw native pointer. It is wrapped in a temporary node so that it
+        /// hashes and compares like the stored key.
+        /// </summary>
+        public unsafe ASNodeInfo get_node_info(leda.node_struct* _node) {
+            ASNodeInfo retval0;
+            node temp = new node(_node);
+            retval0 = nodeInfoMap[temp];
+            return retval0;
+        }
+
+
+        /// <summary>
+        /// Throws KeyNotFoundException for an edge that was not created through this class's
+        /// new_edge.
+        /// </summary>
+        public ASEdgeInfo get_edge_info(edge _edge) {
+            ASEdgeInfo retval1 = edgeInfoMap[_edge];
+            return retval1;
+        }
+
+        public unsafe ASEdgeInfo get_edge_info(leda.edge_struct* _edge) {
+            ASEdgeInfo retval0;
+            edge temp = new edge(_edge);
+            retval0 = edgeInfoMap[temp];
+            return retval0;
+        }
+
+        public void SetGraphInfo(ASGraphInfo _graphInfo) {
+            graphInfo = _graphInfo;
+        }
+
+        public ASGraphInfo GetGraphInfo() {
+            ASGraphInfo retval1 = graphInfo;
+            return retval1;
+        }
+
+        private void ReleaseNative() {
+        }
+
+        /// <summary>
+        /// Each branch runs its own release step before the base class releases. The finally makes
+        /// sure the base release still runs if that step throws.
+        /// </summary>
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+            if (disposing) {
+                try { ReleaseManaged(); }
+                finally { base.Dispose(true); }
+            } else {
+                try { ReleaseNative(); }
+                finally { base.Dispose(false); }
+            }
+        }
+    }
+
+    [System.Reflection.DefaultMember("Item")]
+    public class EdgeRoute : List<edge> {
+    }
+
+    [System.Reflection.DefaultMember("Item")]
+    public class NodeRoute : List<NodeAndDistance> {
+    }
+
+    public class ExperimentalCostFunction {
+        public double Cost(ASGraph _g, edge _edge, ASEdgeInfo _edgeInfo) {
+            // Every edge gets the same cost of 17, whatever graph, edge or info is passed in, so
+            // any route comparison built on it counts hops only.
+            double retval1 = 17;
+            return retval1;
+        }
+    }
+}
