@@ -1,10 +1,14 @@
 using System;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
 internal static unsafe partial class Module1
 {
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    public static extern leda.node_struct* GetOppositeNode(leda.graph* graph, leda.node_struct* node, leda.edge_struct* edge);
+    public static leda.node_struct* GetOppositeNode(leda.graph* graph, leda.node_struct* node, leda.edge_struct* edge)
+    {
+        leda.node_struct* opposite = leda.graph.opposite(node, edge);
+        return opposite;
+    }
 
     /// <summary>
     /// The first argument only selects this overload and is never read; the slot itself holds the
@@ -51,6 +55,12 @@ internal static unsafe partial class Module1
     internal static leda.edge_struct** GetPredecessorSlot(leda.dw* predecessors, leda.node_struct* v)
     {
         leda.edge_struct** slot = CastEdgeSlot(null, GetDsNodeSlot((leda.ds*)predecessors, v));
+        return slot;
+    }
+
+    internal static void** LookupDsSlot(leda.ds* map, leda.node_struct* v)
+    {
+        void** slot = map->slots + v->id;
         return slot;
     }
 
@@ -127,4 +137,113 @@ internal static unsafe partial class Module1
         GCHandle handle = (GCHandle)handlePointer;
         return (ASPathWrapper.ExperimentalCostFunction)handle.Target;
     }
+
+    internal static leda.node_struct* WrapperNewNode(leda.graph* graph)
+    {
+        leda.node_struct* node = graph->new_node();
+        return node;
+    }
+
+    internal static leda.edge_struct* WrapperNewEdge(leda.graph* graph, leda.node_struct* source, leda.node_struct* target)
+    {
+        leda.edge_struct* edge = graph->new_edge(source, target);
+        return edge;
+    }
+
+    internal static int WrapperNodeIndex(leda.node_struct* node)
+    {
+        int index = node->id;
+        return index;
+    }
+
+    internal static int WrapperEdgeIndex(leda.edge_struct* edge)
+    {
+        int index = edge->id;
+        return index;
+    }
+
+    /// <summary>
+    /// The graph's first node; the others follow it in creation order.
+    /// </summary>
+    internal static leda.node_struct* alo(leda.graph* graph)
+    {
+        leda.node_struct* first = graph->first_node;
+        return first;
+    }
+
+    internal static leda.edge_struct* alp(leda.graph* graph)
+    {
+        leda.edge_struct* first = graph->first_edge;
+        return first;
+    }
+
+    internal static LEDAWrapper.node[] ace(leda.node_struct* first)
+    {
+        List<LEDAWrapper.node> nodes = new List<LEDAWrapper.node>();
+        for (leda.node_struct* v = first; v != null; v = v->succ)
+        {
+            nodes.Add(new LEDAWrapper.node(v));
+        }
+        return nodes.ToArray();
+    }
+
+    internal static LEDAWrapper.edge[] ace(leda.edge_struct* first)
+    {
+        List<LEDAWrapper.edge> edges = new List<LEDAWrapper.edge>();
+        for (leda.edge_struct* e = first; e != null; e = e->succ)
+        {
+            edges.Add(new LEDAWrapper.edge(e));
+        }
+        return edges.ToArray();
+    }
+
+    internal static void CopyBnHandle(std.NativeAssignable* target, std.NativeAssignable* source)
+    {
+        *target = *source;
+    }
+
+    internal static void CopyNativeString(leda.@string* target, leda.@string* source)
+    {
+        *target = *source;
+    }
+
+    /// <summary>
+    /// The stand-in's strings own no native memory, so there is nothing to free.
+    /// </summary>
+    internal static void ReleaseNativeString(leda.@string* target)
+    {
+    }
+
+    internal static void CopyNativeBlock8(std.NativeBlock8* target, std.NativeBlock8* source)
+    {
+        *target = *source;
+    }
+
+    /// <summary>
+    /// As for strings, the block owns no native memory in the stand-in.
+    /// </summary>
+    internal static void DestroyNativeBlock8(std.NativeBlock8* target)
+    {
+    }
+
+    internal static void CopyNativeCopyable(std.NativeCopyable* target, std.NativeCopyable* source)
+    {
+        *target = *source;
+    }
+}
+
+/// <summary>
+/// One pointer-size slot holding a GCHandle to an ASGraph.
+/// </summary>
+internal struct GcHandleSlot
+{
+    private IntPtr storage;
+}
+
+/// <summary>
+/// One pointer-size slot holding a GCHandle to an ExperimentalCostFunction.
+/// </summary>
+internal struct CostFunctionHandleSlot
+{
+    private IntPtr storage;
 }

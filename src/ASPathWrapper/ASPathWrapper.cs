@@ -1,5 +1,6 @@
 using LEDAWrapper;
 using System;
+using System.Runtime.InteropServices;
 
 namespace ASPathWrapper
 {
@@ -15,6 +16,32 @@ namespace ASPathWrapper
         /// through arw.
         /// </summary>
         internal unsafe AirSupportUnmanaged.EdgeCostMap* nativeCostMap;
+
+        public unsafe ASCostMap(ASGraph _g, ExperimentalCostFunction _costFunction)
+        {
+            nativeCostMap = (AirSupportUnmanaged.EdgeCostMap*)Marshal.AllocHGlobal(sizeof(AirSupportUnmanaged.EdgeCostMap));
+            Module1.CreateAsGraphHandle(&nativeCostMap->asGraph, _g);
+            Module1.CreateCostFunctionHandle(&nativeCostMap->costFunction, _costFunction);
+        }
+
+        private void arv()
+        {
+            arw();
+        }
+
+        /// <summary>
+        /// Frees both handles and the native block once; a later call does nothing.
+        /// </summary>
+        private unsafe void arw()
+        {
+            if (nativeCostMap != null)
+            {
+                Module1.FreeAsGraphHandle(&nativeCostMap->asGraph);
+                Module1.FreeCostFunctionHandle(&nativeCostMap->costFunction);
+                Marshal.FreeHGlobal((IntPtr)nativeCostMap);
+                nativeCostMap = null;
+            }
+        }
 
         protected virtual void Dispose(bool disposing)
         {
@@ -54,6 +81,30 @@ namespace ASPathWrapper
         private EdgeRoute edge_route;
         private NodeRoute node_route;
         private string errorMessage;
+
+        /// <summary>
+        /// Runs Dijkstra from the source with the map's edge costs. When the sink is reached the
+        /// routes run from source to sink; otherwise they stay empty and the error message is set.
+        /// </summary>
+        public unsafe AShortestPathCalculator(ASGraph _g, node _source, node _sink, ASCostMap _costMap)
+        {
+            edge_route = new EdgeRoute();
+            node_route = new NodeRoute();
+            AirSupportUnmanaged.EdgeCostMap* costMap = _costMap.nativeCostMap;
+            leda.dw* predecessor = leda.dw.create(_g.nativeGraph);
+            leda.dx* dist = leda.dx.create(_g.nativeGraph);
+            leda.functions.DIJKSTRA(_g.nativeGraph, _source.nativeNode, e => AirSupportUnmanaged.EdgeCostMap.Cost(costMap, e), dist, predecessor);
+            if (_sink.nativeNode == _source.nativeNode || *Module1.GetPredecessorSlot(predecessor, _sink.nativeNode) != null)
+            {
+                Module1.BuildShortestPathRoute(_g.nativeGraph, _source.nativeNode, _sink.nativeNode, predecessor, dist, edge_route, node_route);
+            }
+            else
+            {
+                errorMessage = "The sink is not reachable from the source.";
+            }
+            leda.dw.free(predecessor);
+            leda.dx.free(dist);
+        }
 
         /// <summary>
         /// Success means only that no message is set. Any non-null errorMessage makes this false,
@@ -138,6 +189,21 @@ namespace ASPathWrapper
         private NodeRoute node_route;
         private string errorMessage;
 
+        /// <summary>
+        /// The same calculation as AShortestPathCalculator, with the edge costs from the given
+        /// function.
+        /// </summary>
+        public ExperimentalPathCalculator(ASGraph _g, node _source, node _sink, ExperimentalCostFunction _costFunction)
+        {
+            using (ASCostMap costMap = new ASCostMap(_g, _costFunction))
+            using (AShortestPathCalculator calculator = new AShortestPathCalculator(_g, _source, _sink, costMap))
+            {
+                edge_route = calculator.get_edge_route();
+                node_route = calculator.get_node_route();
+                errorMessage = calculator.ErrorMessage();
+            }
+        }
+
         public bool ok()
         {
             bool rc = errorMessage == null;
@@ -195,6 +261,26 @@ namespace ASPathWrapper
             // and prevent finalization code for this object
             // from executing a second time.
             GC.SuppressFinalize(this);
+        }
+    }
+}
+
+namespace AirSupportUnmanaged
+{
+    /// <summary>
+    /// The native cost map: handles to the AS graph and to the cost function, so that native code
+    /// can ask the managed function for an edge's cost.
+    /// </summary>
+    internal unsafe struct EdgeCostMap
+    {
+        internal GcHandleSlot asGraph;
+        internal CostFunctionHandleSlot costFunction;
+
+        internal static double Cost(EdgeCostMap* map, leda.edge_struct* e)
+        {
+            ASPathWrapper.ASGraph g = Module1.GetAsGraph(&map->asGraph);
+            double retval1 = Module1.GetCostFunction(&map->costFunction).Cost(g, new LEDAWrapper.edge(e), g.get_edge_info(e));
+            return retval1;
         }
     }
 }

@@ -40,7 +40,7 @@ namespace ASPathWrapper {
         public new node new_node(ASNodeInfo _nodeInfo) {
             node retval1, retval2;
             unsafe {
-                leda.node_struct* retval0 = Module1.WrapperNewNode(g);
+                leda.node_struct* retval0 = Module1.WrapperNewNode(nativeGraph);
                 retval1 = new node(retval0);
             }
             // The indexer overwrites any entry already stored under this key instead of throwing
@@ -55,7 +55,7 @@ namespace ASPathWrapper {
             unsafe {
                 // Both endpoints must be nodes of this graph. The edge's info is stored only after
                 // the native call returns, so a failed native call leaves the map unchanged.
-                leda.edge_struct* retval0 = Module1.WrapperNewEdge(g, _from.nativeNode, _to.nativeNode);
+                leda.edge_struct* retval0 = Module1.WrapperNewEdge(nativeGraph, _from.nativeNode, _to.nativeNode);
                 retval1 = new edge(retval0);
             }
             edgeInfoMap[retval1] = _edgeInfo;
@@ -129,6 +129,14 @@ namespace ASPathWrapper {
 
     [System.Reflection.DefaultMember("Item")]
     public class EdgeRoute : List<edge> {
+    }
+
+    /// <summary>
+    /// One entry of a node route: the node and its distance from the route's source.
+    /// </summary>
+    public struct NodeAndDistance {
+        public node n;
+        public double distance;
     }
 
     [System.Reflection.DefaultMember("Item")]

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 
 namespace LEDAWrapper
 {
@@ -18,6 +19,40 @@ namespace LEDAWrapper
         /// this assembly can reach it.
         /// </summary>
         internal unsafe leda.graph* nativeGraph;
+
+        public unsafe graph()
+        {
+            nativeGraph = leda.graph.create();
+        }
+
+        public unsafe node new_node()
+        {
+            node retval1 = new node(Module1.WrapperNewNode(nativeGraph));
+            return retval1;
+        }
+
+        public unsafe edge new_edge(node _from, node _to)
+        {
+            edge retval1 = new edge(Module1.WrapperNewEdge(nativeGraph, _from.nativeNode, _to.nativeNode));
+            return retval1;
+        }
+
+        private void arn()
+        {
+            aro();
+        }
+
+        /// <summary>
+        /// Frees the native graph once; a later call finds the pointer cleared and does nothing.
+        /// </summary>
+        private unsafe void aro()
+        {
+            if (nativeGraph != null)
+            {
+                leda.graph.free(nativeGraph);
+                nativeGraph = null;
+            }
+        }
 
         public unsafe node[] all_nodes()
         {
@@ -74,10 +109,30 @@ namespace LEDAWrapper
         /// </summary>
         internal graph managed_g;
 
+        public unsafe node_array_double(graph _g)
+        {
+            managed_g = _g;
+            nativeArray = AirSupportUnmanaged.leda_node_array_double.create(_g.nativeGraph);
+        }
+
         public graph get_graph()
         {
             var g = managed_g;
             return g;
+        }
+
+        private void arp()
+        {
+            arq();
+        }
+
+        private unsafe void arq()
+        {
+            if (nativeArray != null)
+            {
+                Marshal.FreeHGlobal((IntPtr)nativeArray);
+                nativeArray = null;
+            }
         }
 
         /// <summary>
@@ -119,10 +174,30 @@ namespace LEDAWrapper
         /// </summary>
         internal graph managed_g;
 
+        public unsafe edge_array_double(graph _g)
+        {
+            managed_g = _g;
+            nativeArray = AirSupportUnmanaged.leda_edge_array_double.create(_g.nativeGraph);
+        }
+
         public graph get_graph()
         {
             var g = managed_g;
             return g;
+        }
+
+        private void arr()
+        {
+            ars();
+        }
+
+        private unsafe void ars()
+        {
+            if (nativeArray != null)
+            {
+                Marshal.FreeHGlobal((IntPtr)nativeArray);
+                nativeArray = null;
+            }
         }
 
         protected virtual void Dispose(bool disposing)
@@ -145,6 +220,40 @@ namespace LEDAWrapper
             // and prevent finalization code for this object
             // from executing a second time.
             GC.SuppressFinalize(this);
+        }
+    }
+}
+
+namespace AirSupportUnmanaged
+{
+    /// <summary>
+    /// A double for each node of the graph, as the graph was when the array was made. The doubles,
+    /// zero at first, follow this header in the same block, so one free releases both.
+    /// </summary>
+    internal unsafe struct leda_node_array_double
+    {
+        internal int size;
+
+        internal static leda_node_array_double* create(leda.graph* g)
+        {
+            leda_node_array_double* array = (leda_node_array_double*)leda.functions.alloc(sizeof(leda_node_array_double) + g->node_count * sizeof(double));
+            array->size = g->node_count;
+            return array;
+        }
+    }
+
+    /// <summary>
+    /// A double for each edge of the graph, laid out as leda_node_array_double.
+    /// </summary>
+    internal unsafe struct leda_edge_array_double
+    {
+        internal int size;
+
+        internal static leda_edge_array_double* create(leda.graph* g)
+        {
+            leda_edge_array_double* array = (leda_edge_array_double*)leda.functions.alloc(sizeof(leda_edge_array_double) + g->edge_count * sizeof(double));
+            array->size = g->edge_count;
+            return array;
         }
     }
 }

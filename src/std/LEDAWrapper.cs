@@ -167,6 +167,13 @@ namespace LEDAWrapper {
     }
 
     public class Misc {
+        /// <summary>
+        /// Processor seconds this process has used so far.
+        /// </summary>
+        public static double used_time() {
+            double retval1 = leda.functions.used_time();
+            return retval1;
+        }
     }
 }
 
