@@ -7,7 +7,7 @@ public class ShortestPathTests
     // a -> b -> c -> d is found first; a -> c -> d is the cheaper route. x only leads into a.
     private readonly ASGraph g = new ASGraph();
     private readonly node a, b, c, d, x;
-    private readonly edge ab, bc, cd, ac;
+    private readonly edge cd, ac;
 
     public ShortestPathTests()
     {
@@ -16,8 +16,8 @@ public class ShortestPathTests
         c = g.new_node(new ASNodeInfo());
         d = g.new_node(new ASNodeInfo());
         x = g.new_node(new ASNodeInfo());
-        ab = g.new_edge(a, b, new ASEdgeInfo());
-        bc = g.new_edge(b, c, new ASEdgeInfo());
+        g.new_edge(a, b, new ASEdgeInfo());
+        g.new_edge(b, c, new ASEdgeInfo());
         cd = g.new_edge(c, d, new ASEdgeInfo());
         ac = g.new_edge(a, c, new ASEdgeInfo());
         g.new_edge(x, a, new ASEdgeInfo());
