@@ -12,8 +12,8 @@ namespace ASPathWrapper
         }
 
         /// <summary>
-        /// Native cost map pointer. Explicit disposal releases it through arv, and finalization
-        /// through arw.
+        /// Native cost map pointer. Explicit disposal releases it through Release, and finalization
+        /// through Free.
         /// </summary>
         internal unsafe AirSupportUnmanaged.EdgeCostMap* nativeCostMap;
 
@@ -24,15 +24,15 @@ namespace ASPathWrapper
             Module1.CreateCostFunctionHandle(&nativeCostMap->costFunction, _costFunction);
         }
 
-        private void arv()
+        private void Release()
         {
-            arw();
+            Free();
         }
 
         /// <summary>
         /// Frees both handles and the native block once; a later call does nothing.
         /// </summary>
-        private unsafe void arw()
+        private unsafe void Free()
         {
             if (nativeCostMap != null)
             {
@@ -47,11 +47,11 @@ namespace ASPathWrapper
         {
             if (disposing)
             {
-                arv();
+                Release();
             }
             else
             {
-                arw();
+                Free();
             }
         }
 

@@ -7,7 +7,7 @@ namespace LEDAWrapper
     {
         /// <summary>
         /// Runs only if Dispose was never called, because Dispose suppresses finalization. Passing
-        /// false selects the finalizer-side release, aro.
+        /// false selects the finalizer-side release, Free.
         /// </summary>
         ~graph()
         {
@@ -37,15 +37,15 @@ namespace LEDAWrapper
             return retval1;
         }
 
-        private void arn()
+        private void Release()
         {
-            aro();
+            Free();
         }
 
         /// <summary>
         /// Frees the native graph once; a later call finds the pointer cleared and does nothing.
         /// </summary>
-        private unsafe void aro()
+        private unsafe void Free()
         {
             if (nativeGraph != null)
             {
@@ -70,17 +70,17 @@ namespace LEDAWrapper
 
         /// <summary>
         /// disposing is true from Dispose and false from the finalizer. The two paths call
-        /// different release routines, arn and aro, so keep that mapping.
+        /// different release routines, Release and Free, so keep that mapping.
         /// </summary>
         protected virtual void Dispose(bool disposing)
         {
             if (disposing)
             {
-                arn();
+                Release();
             }
             else
             {
-                aro();
+                Free();
             }
         }
         public void Dispose()
@@ -121,12 +121,12 @@ namespace LEDAWrapper
             return g;
         }
 
-        private void arp()
+        private void Release()
         {
-            arq();
+            Free();
         }
 
-        private unsafe void arq()
+        private unsafe void Free()
         {
             if (nativeArray != null)
             {
@@ -136,17 +136,17 @@ namespace LEDAWrapper
         }
 
         /// <summary>
-        /// Same split as graph: arp on explicit disposal, arq from the finalizer.
+        /// Same split as graph: Release on explicit disposal, Free from the finalizer.
         /// </summary>
         protected virtual void Dispose(bool disposing)
         {
             if (disposing)
             {
-                arp();
+                Release();
             }
             else
             {
-                arq();
+                Free();
             }
         }
         public void Dispose()
@@ -186,12 +186,12 @@ namespace LEDAWrapper
             return g;
         }
 
-        private void arr()
+        private void Release()
         {
-            ars();
+            Free();
         }
 
-        private unsafe void ars()
+        private unsafe void Free()
         {
             if (nativeArray != null)
             {
@@ -204,11 +204,11 @@ namespace LEDAWrapper
         {
             if (disposing)
             {
-                arr();
+                Release();
             }
             else
             {
-                ars();
+                Free();
             }
         }
         public void Dispose()
