@@ -165,19 +165,19 @@ internal static unsafe partial class Module1
     /// <summary>
     /// The graph's first node; the others follow it in creation order.
     /// </summary>
-    internal static leda.node_struct* alo(leda.graph* graph)
+    internal static leda.node_struct* GetFirstNode(leda.graph* graph)
     {
         leda.node_struct* first = graph->first_node;
         return first;
     }
 
-    internal static leda.edge_struct* alp(leda.graph* graph)
+    internal static leda.edge_struct* GetFirstEdge(leda.graph* graph)
     {
         leda.edge_struct* first = graph->first_edge;
         return first;
     }
 
-    internal static LEDAWrapper.node[] ace(leda.node_struct* first)
+    internal static LEDAWrapper.node[] CollectFrom(leda.node_struct* first)
     {
         List<LEDAWrapper.node> nodes = new List<LEDAWrapper.node>();
         for (leda.node_struct* v = first; v != null; v = v->succ)
@@ -187,7 +187,7 @@ internal static unsafe partial class Module1
         return nodes.ToArray();
     }
 
-    internal static LEDAWrapper.edge[] ace(leda.edge_struct* first)
+    internal static LEDAWrapper.edge[] CollectFrom(leda.edge_struct* first)
     {
         List<LEDAWrapper.edge> edges = new List<LEDAWrapper.edge>();
         for (leda.edge_struct* e = first; e != null; e = e->succ)

@@ -56,14 +56,14 @@ namespace LEDAWrapper
 
         public unsafe node[] all_nodes()
         {
-            var nodeArray = Module1.ace(Module1.alo(nativeGraph));
+            var nodeArray = Module1.CollectFrom(Module1.GetFirstNode(nativeGraph));
             return nodeArray;
 
         }
 
         public unsafe edge[] all_edges()
         {
-            var edgeArray = Module1.ace(Module1.alp(nativeGraph));
+            var edgeArray = Module1.CollectFrom(Module1.GetFirstEdge(nativeGraph));
             return edgeArray;
 
         }
