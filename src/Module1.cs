@@ -20,7 +20,7 @@ internal static unsafe partial class Module1
         return value;
     }
 
-    internal static void BuildShortestPathRoute(leda.graph* _g, leda.node_struct* _sourceNode, leda.node_struct* _sinkNode, leda.dw* _predecessor, leda.dx* _dist, ASPathWrapper.EdgeRoute _edge_route, ASPathWrapper.NodeRoute _node_route)
+    internal static void BuildShortestPathRoute(leda.graph* _g, leda.node_struct* _sourceNode, leda.node_struct* _sinkNode, leda.node_array_edge* _predecessor, leda.node_array_double* _dist, ASPathWrapper.EdgeRoute _edge_route, ASPathWrapper.NodeRoute _node_route)
     {
         leda.node_struct* current = _sinkNode;
         ASPathWrapper.NodeAndDistance sinkEntry = default(ASPathWrapper.NodeAndDistance);
@@ -46,27 +46,21 @@ internal static unsafe partial class Module1
         }
     }
 
-    internal static double* GetNodeDistance(leda.dx* distances, leda.node_struct* v)
+    internal static double* GetNodeDistance(leda.node_array_double* distances, leda.node_struct* v)
     {
-        double* value = ReadDoublePointerAlt(null, GetDsNodeSlot((leda.ds*)distances, v));
+        double* value = ReadDoublePointerAlt(null, GetNodeSlot((leda.node_map*)distances, v));
         return value;
     }
 
-    internal static leda.edge_struct** GetPredecessorSlot(leda.dw* predecessors, leda.node_struct* v)
+    internal static leda.edge_struct** GetPredecessorSlot(leda.node_array_edge* predecessors, leda.node_struct* v)
     {
-        leda.edge_struct** slot = CastEdgeSlot(null, GetDsNodeSlot((leda.ds*)predecessors, v));
+        leda.edge_struct** slot = CastEdgeSlot(null, GetNodeSlot((leda.node_map*)predecessors, v));
         return slot;
     }
 
-    internal static void** LookupDsSlot(leda.ds* map, leda.node_struct* v)
+    internal static void** GetNodeSlot(leda.node_map* map, leda.node_struct* v)
     {
         void** slot = map->slots + v->id;
-        return slot;
-    }
-
-    internal static void** GetDsNodeSlot(leda.ds* map, leda.node_struct* v)
-    {
-        void** slot = LookupDsSlot(map, v);
         return slot;
     }
 

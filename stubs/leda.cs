@@ -82,11 +82,11 @@ namespace leda {
     /// <summary>
     /// A node map: one void* slot per node index of the graph it was made for.
     /// </summary>
-    internal unsafe struct ds {
+    internal unsafe struct node_map {
         internal void** slots;
         internal int size;
 
-        internal static void init(ds* map, graph* g) {
+        internal static void init(node_map* map, graph* g) {
             map->size = g->node_count;
             map->slots = (void**)functions.alloc(map->size * sizeof(void*));
         }
@@ -95,16 +95,16 @@ namespace leda {
     /// <summary>
     /// node_array&lt;edge&gt;: each slot holds an edge, nil at first.
     /// </summary>
-    internal unsafe struct dw {
-        internal ds table;
+    internal unsafe struct node_array_edge {
+        internal node_map table;
 
-        internal static dw* create(graph* g) {
-            dw* map = (dw*)functions.alloc(sizeof(dw));
-            ds.init(&map->table, g);
+        internal static node_array_edge* create(graph* g) {
+            node_array_edge* map = (node_array_edge*)functions.alloc(sizeof(node_array_edge));
+            node_map.init(&map->table, g);
             return map;
         }
 
-        internal static void free(dw* map) {
+        internal static void free(node_array_edge* map) {
             Marshal.FreeHGlobal((IntPtr)map->table.slots);
             Marshal.FreeHGlobal((IntPtr)map);
         }
@@ -113,13 +113,13 @@ namespace leda {
     /// <summary>
     /// node_array&lt;double&gt;: each slot holds the address of the node's double.
     /// </summary>
-    internal unsafe struct dx {
-        internal ds table;
+    internal unsafe struct node_array_double {
+        internal node_map table;
         internal double* values;
 
-        internal static dx* create(graph* g) {
-            dx* map = (dx*)functions.alloc(sizeof(dx));
-            ds.init(&map->table, g);
+        internal static node_array_double* create(graph* g) {
+            node_array_double* map = (node_array_double*)functions.alloc(sizeof(node_array_double));
+            node_map.init(&map->table, g);
             map->values = (double*)functions.alloc(map->table.size * sizeof(double));
             for (int i = 0; i < map->table.size; i++) {
                 map->table.slots[i] = map->values + i;
@@ -127,7 +127,7 @@ namespace leda {
             return map;
         }
 
-        internal static void free(dx* map) {
+        internal static void free(node_array_double* map) {
             Marshal.FreeHGlobal((IntPtr)map->values);
             Marshal.FreeHGlobal((IntPtr)map->table.slots);
             Marshal.FreeHGlobal((IntPtr)map);
@@ -152,7 +152,7 @@ namespace leda {
         /// Shortest paths from s over out-edges with non-negative costs. dist[s] is 0 and pred[s]
         /// nil; a node that s does not reach keeps a nil predecessor and an infinite distance.
         /// </summary>
-        internal static void DIJKSTRA(graph* g, node_struct* s, edge_cost cost, dx* dist, dw* pred) {
+        internal static void DIJKSTRA(graph* g, node_struct* s, edge_cost cost, node_array_double* dist, node_array_edge* pred) {
             int n = g->node_count;
             var outEdges = new List<IntPtr>[n];
             var done = new bool[n];

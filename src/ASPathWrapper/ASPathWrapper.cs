@@ -91,8 +91,8 @@ namespace ASPathWrapper
             edge_route = new EdgeRoute();
             node_route = new NodeRoute();
             AirSupportUnmanaged.EdgeCostMap* costMap = _costMap.nativeCostMap;
-            leda.dw* predecessor = leda.dw.create(_g.nativeGraph);
-            leda.dx* dist = leda.dx.create(_g.nativeGraph);
+            leda.node_array_edge* predecessor = leda.node_array_edge.create(_g.nativeGraph);
+            leda.node_array_double* dist = leda.node_array_double.create(_g.nativeGraph);
             leda.functions.DIJKSTRA(_g.nativeGraph, _source.nativeNode, e => AirSupportUnmanaged.EdgeCostMap.Cost(costMap, e), dist, predecessor);
             if (_sink.nativeNode == _source.nativeNode || *Module1.GetPredecessorSlot(predecessor, _sink.nativeNode) != null)
             {
@@ -102,8 +102,8 @@ namespace ASPathWrapper
             {
                 errorMessage = "The sink is not reachable from the source.";
             }
-            leda.dw.free(predecessor);
-            leda.dx.free(dist);
+            leda.node_array_edge.free(predecessor);
+            leda.node_array_double.free(dist);
         }
 
         /// <summary>
