@@ -11,10 +11,9 @@ internal static unsafe partial class Module1
     }
 
     /// <summary>
-    /// The first argument only selects this overload and is never read; the slot itself holds the
-    /// address of the distance.
+    /// The slot holds the address of the distance.
     /// </summary>
-    internal static double* ReadDoublePointerAlt(double* unused, void** slot)
+    internal static double* ReadDoublePointer(void** slot)
     {
         double* value = *(double**)slot;
         return value;
@@ -48,13 +47,13 @@ internal static unsafe partial class Module1
 
     internal static double* GetNodeDistance(leda.node_array_double* distances, leda.node_struct* v)
     {
-        double* value = ReadDoublePointerAlt(null, GetNodeSlot((leda.node_map*)distances, v));
+        double* value = ReadDoublePointer(GetNodeSlot((leda.node_map*)distances, v));
         return value;
     }
 
     internal static leda.edge_struct** GetPredecessorSlot(leda.node_array_edge* predecessors, leda.node_struct* v)
     {
-        leda.edge_struct** slot = CastEdgeSlot(null, GetNodeSlot((leda.node_map*)predecessors, v));
+        leda.edge_struct** slot = CastEdgeSlot(GetNodeSlot((leda.node_map*)predecessors, v));
         return slot;
     }
 
@@ -64,7 +63,7 @@ internal static unsafe partial class Module1
         return slot;
     }
 
-    internal static leda.edge_struct** CastEdgeSlot(leda.edge_struct** unused, void** slot)
+    internal static leda.edge_struct** CastEdgeSlot(void** slot)
     {
         leda.edge_struct** edgeSlot = (leda.edge_struct**)slot;
         return edgeSlot;
@@ -76,7 +75,7 @@ internal static unsafe partial class Module1
     /// </summary>
     internal static GcHandleSlot* CreateAsGraphHandle(GcHandleSlot* slot, ASPathWrapper.ASGraph target)
     {
-        IntPtr handlePointer = (IntPtr)GCHandle.Alloc((object)target);
+        IntPtr handlePointer = (IntPtr)GCHandle.Alloc(target);
         *(void**)slot = handlePointer.ToPointer();
         return slot;
     }
@@ -99,20 +98,13 @@ internal static unsafe partial class Module1
         return (ASPathWrapper.ASGraph)handle.Target;
     }
 
-    internal static ASPathWrapper.ASGraph GetAsGraphAlt(GcHandleSlot* slot)
-    {
-        IntPtr handlePointer = new IntPtr(*(void**)slot);
-        GCHandle handle = (GCHandle)handlePointer;
-        return (ASPathWrapper.ASGraph)handle.Target;
-    }
-
     /// <summary>
     /// Same ownership rule as for graphs: each handle made here must be released through
     /// FreeCostFunctionHandle.
     /// </summary>
     internal static CostFunctionHandleSlot* CreateCostFunctionHandle(CostFunctionHandleSlot* slot, ASPathWrapper.ExperimentalCostFunction target)
     {
-        IntPtr handlePointer = (IntPtr)GCHandle.Alloc((object)target);
+        IntPtr handlePointer = (IntPtr)GCHandle.Alloc(target);
         *(void**)slot = handlePointer.ToPointer();
         return slot;
     }
@@ -191,7 +183,7 @@ internal static unsafe partial class Module1
         return edges.ToArray();
     }
 
-    internal static void CopyBnHandle(std.NativeAssignable* target, std.NativeAssignable* source)
+    internal static void CopyNativeAssignable(std.NativeAssignable* target, std.NativeAssignable* source)
     {
         *target = *source;
     }

@@ -12,7 +12,7 @@ namespace std {
         /// </summary>
         [System.Runtime.CompilerServices.SpecialName]
         public static unsafe void AssignFrom(NativeAssignable* target, NativeAssignable* source) {
-            Module1.CopyBnHandle(target, source);
+            Module1.CopyNativeAssignable(target, source);
         }
     }
 }
