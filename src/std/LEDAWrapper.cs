@@ -45,29 +45,13 @@ namespace LEDAWrapper {
         [System.Runtime.CompilerServices.SpecialName]
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool op_Equality(node _rhs) {
-            bool retval3;
-            int tmp1;
-            if (nativeNode == _rhs.nativeNode) {
-                tmp1 = 1;
-            } else {
-                tmp1 = 0;
-            }
-            retval3 = tmp1 != 0;
-            return retval3;
+            return nativeNode == _rhs.nativeNode;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool op_Inequality(node _rhs) {
-            bool retval3;
-            int tmp1;
-            if (nativeNode != _rhs.nativeNode) {
-                tmp1 = 1;
-            } else {
-                tmp1 = 0;
-            }
-            retval3 = tmp1 != 0;
-            return retval3;
+            return nativeNode != _rhs.nativeNode;
         }
 
         /// <summary>
@@ -75,21 +59,12 @@ namespace LEDAWrapper {
         /// graph.
         /// </summary>
         public unsafe int index() {
-            int retval1 = Module1.WrapperNodeIndex(nativeNode);
-            return retval1;
+            return Module1.WrapperNodeIndex(nativeNode);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool isnil() {
-            bool retval3;
-            int tmp1;
-            if (nativeNode == null) {
-                tmp1 = 1;
-            } else {
-                tmp1 = 0;
-            }
-            retval3 = tmp1 != 0;
-            return retval3;
+            return nativeNode == null;
         }
 
         /// <summary>
@@ -110,29 +85,13 @@ namespace LEDAWrapper {
         [System.Runtime.CompilerServices.SpecialName]
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool op_Equality(edge _rhs) {
-            bool retval1;
-            int tmp1;
-            if (nativeEdge == _rhs.nativeEdge) {
-                tmp1 = 1;
-            } else {
-                tmp1 = 0;
-            }
-            retval1 = (tmp1 != 0);
-            return retval1;
+            return nativeEdge == _rhs.nativeEdge;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool op_Inequality(edge _rhs) {
-            bool retval3;
-            int tmp1;
-            if (nativeEdge != _rhs.nativeEdge) {
-                tmp1 = 1;
-            } else {
-                tmp1 = 0;
-            }
-            retval3 = tmp1 != 0;
-            return retval3;
+            return nativeEdge != _rhs.nativeEdge;
         }
 
         /// <summary>
@@ -140,21 +99,12 @@ namespace LEDAWrapper {
         /// graph.
         /// </summary>
         public unsafe int index() {
-            int retval1 = Module1.WrapperEdgeIndex(nativeEdge);
-            return retval1;
+            return Module1.WrapperEdgeIndex(nativeEdge);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool isnil() {
-            bool retval3;
-            int tmp1;
-            if (nativeEdge == null) {
-                tmp1 = 1;
-            } else {
-                tmp1 = 0;
-            }
-            retval3 = tmp1 != 0;
-            return retval3;
+            return nativeEdge == null;
         }
 
         /// <summary>
@@ -171,8 +121,7 @@ namespace LEDAWrapper {
         /// Processor seconds this process has used so far.
         /// </summary>
         public static double used_time() {
-            double retval1 = leda.functions.used_time();
-            return retval1;
+            return leda.functions.used_time();
         }
     }
 }
