@@ -279,8 +279,7 @@ namespace AirSupportUnmanaged
         internal static double Cost(EdgeCostMap* map, leda.edge_struct* e)
         {
             ASPathWrapper.ASGraph g = Module1.GetAsGraph(&map->asGraph);
-            double retval1 = Module1.GetCostFunction(&map->costFunction).Cost(g, new LEDAWrapper.edge(e), g.get_edge_info(e));
-            return retval1;
+            return Module1.GetCostFunction(&map->costFunction).Cost(g, new LEDAWrapper.edge(e), g.get_edge_info(e));
         }
     }
 }

@@ -38,29 +38,25 @@ namespace ASPathWrapper {
         /// reference reaches the base method and leaves no entry in the map.
         /// </summary>
         public new node new_node(ASNodeInfo _nodeInfo) {
-            node retval1, retval2;
+            node newNode;
             unsafe {
-                leda.node_struct* retval0 = Module1.WrapperNewNode(nativeGraph);
-                retval1 = new node(retval0);
+                newNode = new node(Module1.WrapperNewNode(nativeGraph));
             }
             // The indexer overwrites any entry already stored under this key instead of throwing
             // on a duplicate.
-            nodeInfoMap[retval1] = _nodeInfo;
-            retval2 = retval1;
-            return retval2;
+            nodeInfoMap[newNode] = _nodeInfo;
+            return newNode;
         }
 
         public new edge new_edge(node _from, node _to, ASEdgeInfo _edgeInfo) {
-            edge retval1, retval2;
+            edge newEdge;
             unsafe {
                 // Both endpoints must be nodes of this graph. The edge's info is stored only after
                 // the native call returns, so a failed native call leaves the map unchanged.
-                leda.edge_struct* retval0 = Module1.WrapperNewEdge(nativeGraph, _from.nativeNode, _to.nativeNode);
-                retval1 = new edge(retval0);
+                newEdge = new edge(Module1.WrapperNewEdge(nativeGraph, _from.nativeNode, _to.nativeNode));
             }
-            edgeInfoMap[retval1] = _edgeInfo;
-            retval2 = retval1;
-            return retval2;
+            edgeInfoMap[newEdge] = _edgeInfo;
+            return newEdge;
         }
 
         /// <summary>
@@ -68,8 +64,7 @@ namespace ASPathWrapper {
         /// new_node, including a nil node.
         /// </summary>
         public ASNodeInfo get_node_info(node _node) {
-            ASNodeInfo retval1 = nodeInfoMap[_node];
-            return retval1;
+            return nodeInfoMap[_node];
         }
 
         /// <summary>
@@ -77,10 +72,7 @@ namespace ASPathWrapper {
         /// hashes and compares like the stored key.
         /// </summary>
         public unsafe ASNodeInfo get_node_info(leda.node_struct* _node) {
-            ASNodeInfo retval0;
-            node temp = new node(_node);
-            retval0 = nodeInfoMap[temp];
-            return retval0;
+            return nodeInfoMap[new node(_node)];
         }
 
 
@@ -89,15 +81,11 @@ namespace ASPathWrapper {
         /// new_edge.
         /// </summary>
         public ASEdgeInfo get_edge_info(edge _edge) {
-            ASEdgeInfo retval1 = edgeInfoMap[_edge];
-            return retval1;
+            return edgeInfoMap[_edge];
         }
 
         public unsafe ASEdgeInfo get_edge_info(leda.edge_struct* _edge) {
-            ASEdgeInfo retval0;
-            edge temp = new edge(_edge);
-            retval0 = edgeInfoMap[temp];
-            return retval0;
+            return edgeInfoMap[new edge(_edge)];
         }
 
         public void SetGraphInfo(ASGraphInfo _graphInfo) {
@@ -105,8 +93,7 @@ namespace ASPathWrapper {
         }
 
         public ASGraphInfo GetGraphInfo() {
-            ASGraphInfo retval1 = graphInfo;
-            return retval1;
+            return graphInfo;
         }
 
         private void ReleaseNative() {
@@ -147,8 +134,7 @@ namespace ASPathWrapper {
         public double Cost(ASGraph _g, edge _edge, ASEdgeInfo _edgeInfo) {
             // Every edge gets the same cost of 17, whatever graph, edge or info is passed in, so
             // any route comparison built on it counts hops only.
-            double retval1 = 17;
-            return retval1;
+            return 17;
         }
     }
 }

@@ -27,14 +27,12 @@ namespace LEDAWrapper
 
         public unsafe node new_node()
         {
-            node retval1 = new node(Module1.WrapperNewNode(nativeGraph));
-            return retval1;
+            return new node(Module1.WrapperNewNode(nativeGraph));
         }
 
         public unsafe edge new_edge(node _from, node _to)
         {
-            edge retval1 = new edge(Module1.WrapperNewEdge(nativeGraph, _from.nativeNode, _to.nativeNode));
-            return retval1;
+            return new edge(Module1.WrapperNewEdge(nativeGraph, _from.nativeNode, _to.nativeNode));
         }
 
         private void Release()

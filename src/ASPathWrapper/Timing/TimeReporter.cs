@@ -11,22 +11,19 @@ namespace ASPathWrapper.Timing {
         private double cpu0 = CpuTime();
 
         public string Report() {
-            string retval1;
             // The difference is taken against the construction-time reading. For example, created
             // at 1.5 and reported at 4.0 gives 2.5.
-            double tmp0 = CpuTime() - cpu0;
+            double elapsed = CpuTime() - cpu0;
             // The number is formatted with the current culture, so the decimal separator may
             // differ from one machine to another.
-            retval1 = new StringBuilder().AppendFormat("{0} cpu time", tmp0).ToString();
-            return retval1;
+            return new StringBuilder().AppendFormat("{0} cpu time", elapsed).ToString();
         }
 
         /// <summary>
         /// A static method, so it can be called on its own without building a reporter.
         /// </summary>
         public static double CpuTime() {
-            double retval1 = LEDAWrapper.Misc.used_time();
-            return retval1;
+            return LEDAWrapper.Misc.used_time();
         }
     }
 }
