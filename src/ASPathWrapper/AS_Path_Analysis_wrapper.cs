@@ -34,10 +34,10 @@ namespace ASPathWrapper {
         }
 
         /// <summary>
-        /// Hides the base new_node rather than overriding it. A call made through a graph-typed
+        /// Overloads the base new_node rather than overriding it. A call made through a graph-typed
         /// reference reaches the base method and leaves no entry in the map.
         /// </summary>
-        public new node new_node(ASNodeInfo _nodeInfo) {
+        public node new_node(ASNodeInfo _nodeInfo) {
             node newNode;
             unsafe {
                 newNode = new node(Module1.WrapperNewNode(nativeGraph));
@@ -48,7 +48,7 @@ namespace ASPathWrapper {
             return newNode;
         }
 
-        public new edge new_edge(node _from, node _to, ASEdgeInfo _edgeInfo) {
+        public edge new_edge(node _from, node _to, ASEdgeInfo _edgeInfo) {
             edge newEdge;
             unsafe {
                 // Both endpoints must be nodes of this graph. The edge's info is stored only after
